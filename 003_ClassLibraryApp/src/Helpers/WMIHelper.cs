@@ -1,0 +1,24 @@
+using Microsoft.Extensions.Logging;
+using System;
+using System.Management;
+using System.Threading.Channels;
+
+namespace ClassLibraryApp.Helpers;
+
+public class WMIHelper
+{
+    [System.Runtime.Versioning.SupportedOSPlatform("windows")]
+    public static double GetTotalRAM()
+    {
+        double totalBytes = 0;
+        var searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
+
+        foreach (ManagementObject ram in searcher.Get().Cast<ManagementObject>())
+        {
+            totalBytes += Convert.ToDouble(ram["Capacity"]);
+        }
+        double sizeInGB = totalBytes / (1024.0 * 1024 * 1024);
+
+        return sizeInGB;
+    }
+}

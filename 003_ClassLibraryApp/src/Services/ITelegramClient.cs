@@ -1,0 +1,6 @@
+namespace ClassLibraryApp.Services;
+
+public interface ITelegramClient
+{
+    Task<bool> SendMessageAsync(string message, string cancellationToken, string chatId);
+}
