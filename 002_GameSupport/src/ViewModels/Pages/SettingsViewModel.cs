@@ -31,6 +31,15 @@ namespace GameSupport.ViewModels.Pages
         [ObservableProperty]
         public partial string TelegramToken { get; set; } = string.Empty;
 
+        partial void OnTelegramTokenChanged(string value)
+        {
+            if (_isInitialized)
+            {
+                _appConfig.TelegramToken = value;
+                _userSettingsService.SaveSettings(_appConfig);
+            }
+        }
+
         partial void OnTelegramChatIdChanged(string value)
         {
             if (_isInitialized)

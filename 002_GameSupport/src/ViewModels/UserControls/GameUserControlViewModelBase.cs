@@ -78,8 +78,65 @@ public abstract partial class GameUserControlViewModelBase : ObservableObject, I
         }, cts.Token);
     }
 
-    public abstract Task Script(CancellationToken cancellationToken);
-    public abstract bool CheckCanScript();
+    [RelayCommand]
+    public void OnBtnClick()
+    {
+        if (!IsWorking)
+        {
+            _scriptCts = new CancellationTokenSource();
+            GameTask = Task.Run(() => Script(_scriptCts.Token), _scriptCts.Token);
+            return;
+        }
+
+        _scriptCts?.Cancel();
+    }
+
+    public virtual async Task Script(CancellationToken cancellationToken)
+    {
+        try
+        {
+            if (!CheckCanScript()) return;
+            Start();
+            _logger.LogInformation("執行中");
+        
+            _logger.LogInformation("工作已完成");
+        }
+        catch (OperationCanceledException ex)
+        {
+            _logger.LogInformation("手動，已停止運作");
+        }
+        catch (Exception ex)
+        {
+            _logger.LogInformation($"{ex.Message}，已停止運作");
+        }
+        finally
+        {
+            Stop();
+        }
+    }
+
+
+    /// <summary>
+    /// 檢查 LD 視窗：找到、960*540，並置前
+    /// </summary>
+    public virtual bool CheckCanScript()
+    {
+        ldPlayer = _ldPlayerServiceFactory.Create(LdWindowName,"SM-G965N");
+        if (!ldPlayer.FindAllHwnd())
+        {
+            MessageBox.Show($"没有找到{LdWindowName}");
+            return false;
+        }
+
+        if (!ldPlayer.CheckSize())
+        {
+            MessageBox.Show("模擬器必須是960*540 平板版，模擬器設定記住大小取消勾選，重開即可");
+            return false;
+        }
+
+        ldPlayer.BringWindowToFront();
+        return true;
+    }
 
 
     public void Dispose()

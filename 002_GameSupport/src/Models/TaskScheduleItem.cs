@@ -1,0 +1,8 @@
+namespace GameSupport.Models;
+
+/// <summary>
+/// 排程項目
+/// </summary>
+public class TaskScheduleItem
+{
+}

@@ -1,0 +1,8 @@
+namespace GameSupport.Models;
+
+/// <summary>
+/// 任務範本
+/// </summary>
+public class TaskTemplate
+{
+}
