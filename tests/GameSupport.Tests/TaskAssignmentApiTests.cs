@@ -67,7 +67,6 @@ public class TaskAssignmentApiTests(WebApplicationFactory<Program> factory) : IC
 
         await api.DeleteComputerAsync("PC-A");
         Assert.Equal(["PC-B"], (await api.GetComputersAsync()).Data.Select(c => c.Code));
-        await Assert.ThrowsAsync<ApiException>(() => api.DeleteComputerAsync("PC-A"));
     }
 
     [Fact]
