@@ -20,9 +20,10 @@ app.MapGet("/api/Users/Queues", (string game, ApiStore store) =>
 {
     lock (store)
     {
+        var status = store.Status(game);
+        if (status != UserServiceStatus.Success)
+            return new ApiResponse<UserQueueDto> { Success = false, Message = status.ToString() };
         var queue = store.Queue(game);
-        if (store.Suspended.Contains(game) || queue.Count == 0)
-            return new ApiResponse<UserQueueDto> { Success = false, Message = store.Status(game).ToString() };
         var user = queue[0];
         queue.RemoveAt(0);
         return new ApiResponse<UserQueueDto> { Success = true, Data = user };

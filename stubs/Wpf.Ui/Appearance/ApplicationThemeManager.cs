@@ -24,10 +24,12 @@ public static class ApplicationThemeManager
     {
         _theme = theme;
         var dark = theme == ApplicationTheme.Dark;
+        Brush background = dark ? new SolidColorBrush(Color.FromRgb(0x20, 0x20, 0x20)) : Brushes.White;
+        var foreground = dark ? Brushes.White : Brushes.Black;
         foreach (Window window in Application.Current.Windows)
         {
-            window.Background = dark ? new SolidColorBrush(Color.FromRgb(0x20, 0x20, 0x20)) : Brushes.White;
-            window.Foreground = dark ? Brushes.White : Brushes.Black;
+            window.Background = background;
+            window.Foreground = foreground;
         }
     }
 }
