@@ -9,4 +9,9 @@ public class AppSettings
     /// TaskAssignment API 的網址
     /// </summary>
     public string BaseUrl { get; set; } = string.Empty;
+
+    /// <summary>
+    /// TaskAssignment API 的 ApiKey 標頭
+    /// </summary>
+    public string ApiKey { get; set; } = string.Empty;
 }

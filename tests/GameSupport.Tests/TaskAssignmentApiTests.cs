@@ -15,15 +15,18 @@ namespace GameSupport.Tests;
 /// </summary>
 public class TaskAssignmentApiTests(WebApplicationFactory<Program> factory) : IClassFixture<WebApplicationFactory<Program>>
 {
-    private ITaskAssignmentApi CreateApi(string baseUrl = "http://localhost/")
+    private ServiceProvider CreateServices(string baseUrl = "http://localhost/", string apiKey = "")
     {
         var services = new ServiceCollection();
-        services.Configure<AppSettings>(s => s.BaseUrl = baseUrl);
+        services.Configure<AppSettings>(s => (s.BaseUrl, s.ApiKey) = (baseUrl, apiKey));
         services.AddTaskAssignmentApi();
         services.ConfigureAll<HttpClientFactoryOptions>(o =>
             o.HttpMessageHandlerBuilderActions.Add(b => b.PrimaryHandler = factory.Server.CreateHandler()));
-        return services.BuildServiceProvider().GetRequiredService<ITaskAssignmentApi>();
+        return services.BuildServiceProvider();
     }
+
+    private ITaskAssignmentApi CreateApi(string baseUrl = "http://localhost/") =>
+        CreateServices(baseUrl).GetRequiredService<ITaskAssignmentApi>();
 
     private ApiStore Store => factory.Services.GetRequiredService<ApiStore>();
 
@@ -88,8 +91,12 @@ public class TaskAssignmentApiTests(WebApplicationFactory<Program> factory) : IC
     }
 
     [Fact]
-    public void EmptyBaseUrl_Throws()
+    public void Settings_EmptyBaseUrlThrows_ApiKeyIsSent()
     {
         Assert.Throws<InvalidOperationException>(() => CreateApi(""));
+
+        var client = CreateServices(apiKey: "key-from-settings").GetRequiredService<IHttpClientFactory>()
+            .CreateClient(UniqueName.ForType<ITaskAssignmentApi>());
+        Assert.Equal(["key-from-settings"], client.DefaultRequestHeaders.GetValues("ApiKey"));
     }
 }

@@ -18,7 +18,8 @@ public class UserSettingsServiceTests
         {
             TelegramToken = "123456789:token",
             TelegramChatId = "42",
-            GameControlDatas = [new GameControlData { LdWindowName = "雷電模擬器-1", NeedTelegram = true, SelectedGameMode = "一條龍", RoundTime一條龍 = 200 }]
+            GameControlDatas = [new GameControlData { LdWindowName = "雷電模擬器-1", NeedTelegram = true, SelectedGameMode = "一條龍", RoundTime一條龍 = 200,
+                Schedule一條龍 = true, Hour一條龍 = 21, Minute一條龍 = 30, Schedule回幫會 = true, Hour回幫會 = 6, Minute回幫會 = 5 }]
         });
 
         var loaded = _service.LoadSettings();
@@ -27,6 +28,7 @@ public class UserSettingsServiceTests
         Assert.Equal("42", loaded.TelegramChatId);
         var control = Assert.Single(loaded.GameControlDatas);
         Assert.Equal(("雷電模擬器-1", true, "一條龍", 200), (control.LdWindowName, control.NeedTelegram, control.SelectedGameMode, control.RoundTime一條龍));
+        Assert.Equal((true, 21, 30, true, 6, 5), (control.Schedule一條龍, control.Hour一條龍, control.Minute一條龍, control.Schedule回幫會, control.Hour回幫會, control.Minute回幫會));
     }
 
     [Fact]

@@ -23,12 +23,12 @@ public class GameControlData
     public int RoundTime一條龍 { get; set; }
     public bool OnlyLock { get; set; }
     public bool UseBagThing { get; set; }
-    public bool Schedule一條龍 { get; internal set; }
-    public int Minute一條龍 { get; internal set; }
-    public int Hour一條龍 { get; internal set; }
-    public bool Schedule回幫會 { get; internal set; }
-    public int Minute回幫會 { get; internal set; }
-    public int Hour回幫會 { get; internal set; }
+    public bool Schedule一條龍 { get; set; }
+    public int Minute一條龍 { get; set; }
+    public int Hour一條龍 { get; set; }
+    public bool Schedule回幫會 { get; set; }
+    public int Minute回幫會 { get; set; }
+    public int Hour回幫會 { get; set; }
     public string SelectedGameMode { get; set; } = string.Empty;
     public string Content { get; set; } = string.Empty;
 }

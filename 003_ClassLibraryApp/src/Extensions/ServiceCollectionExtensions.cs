@@ -28,7 +28,7 @@ public static class ServiceCollectionExtensions
                     throw new InvalidOperationException("BaseUrl is not configured in AppSettings.");
 
                 c.BaseAddress = new Uri(setting.BaseUrl);
-                c.DefaultRequestHeaders.Add("ApiKey", "1234");
+                c.DefaultRequestHeaders.Add("ApiKey", setting.ApiKey);
             });
         return services;
     }

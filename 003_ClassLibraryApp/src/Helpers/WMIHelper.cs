@@ -11,11 +11,13 @@ public class WMIHelper
     public static double GetTotalRAM()
     {
         double totalBytes = 0;
-        var searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
+        using var searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
+        using var results = searcher.Get();
 
-        foreach (ManagementObject ram in searcher.Get().Cast<ManagementObject>())
+        foreach (ManagementObject ram in results.Cast<ManagementObject>())
         {
-            totalBytes += Convert.ToDouble(ram["Capacity"]);
+            using (ram)
+                totalBytes += Convert.ToDouble(ram["Capacity"]);
         }
         double sizeInGB = totalBytes / (1024.0 * 1024 * 1024);
 

@@ -158,7 +158,7 @@ public abstract partial class GameUserControlViewModelBase : ObservableObject, I
 
     protected void Countdown(int totalSeconds, string hintStart = "", string hintEnd = "")
     {
-        CountdownAsync(totalSeconds, hintStart, hintEnd, cts.Token).GetAwaiter().GetResult();
+        CountdownAsync(totalSeconds, hintStart, hintEnd, _scriptCts.Token).GetAwaiter().GetResult();
     }
 
     protected async Task CountdownAsync(int totalSeconds, string hintStart = "", string hintEnd = "",
