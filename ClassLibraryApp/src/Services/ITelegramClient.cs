@@ -2,5 +2,5 @@ namespace ClassLibraryApp.Services;
 
 public interface ITelegramClient
 {
-    Task<bool> SendMessageAsync(string message, string cancellationToken, string chatId);
+    Task<bool> SendMessageAsync(string message, string token, string chatId);
 }

@@ -15,14 +15,14 @@ public class TelegramClient : ITelegramClient
     }
 
     /// <summary>
-    /// 以 Bot Token（參數 cancellationToken）發送訊息到 chatId，Telegram 接受時回傳 true
+    /// 以 Bot Token 發送訊息到 chatId，Telegram 接受時回傳 true
     /// </summary>
-    public async Task<bool> SendMessageAsync(string message, string cancellationToken, string chatId)
+    public async Task<bool> SendMessageAsync(string message, string token, string chatId)
     {
         try
         {
             using var response = await _httpClient.PostAsJsonAsync(
-                $"/bot{cancellationToken}/sendMessage",
+                $"/bot{token}/sendMessage",
                 new Dictionary<string, string> { ["chat_id"] = chatId, ["text"] = message });
             return response.IsSuccessStatusCode;
         }
