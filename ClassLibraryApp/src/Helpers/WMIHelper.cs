@@ -14,13 +14,11 @@ public class WMIHelper
         using var searcher = new ManagementObjectSearcher("SELECT Capacity FROM Win32_PhysicalMemory");
         using var results = searcher.Get();
 
-        foreach (ManagementObject ram in results.Cast<ManagementObject>())
+        foreach (ManagementObject ram in results)
         {
             using (ram)
                 totalBytes += Convert.ToDouble(ram["Capacity"]);
         }
-        double sizeInGB = totalBytes / (1024.0 * 1024 * 1024);
-
-        return sizeInGB;
+        return totalBytes / (1024.0 * 1024 * 1024);
     }
 }

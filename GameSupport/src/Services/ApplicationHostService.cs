@@ -1,5 +1,6 @@
 using GameSupport.Views.Pages;
 using GameSupport.Views.Windows;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 using System.Windows;
 using Wpf.Ui;
@@ -46,8 +47,8 @@ public class ApplicationHostService : IHostedService
 
         if (!Application.Current.Windows.OfType<MainWindow>().Any())
         {
-            _navigationWindow = (_serviceProvider.GetService(typeof(INavigationWindow)) as INavigationWindow)!;
-            _navigationWindow!.ShowWindow();
+            _navigationWindow = _serviceProvider.GetService<INavigationWindow>()!;
+            _navigationWindow.ShowWindow();
 
             _navigationWindow.Navigate(typeof(DashboardPage));
         }

@@ -12,8 +12,7 @@ namespace GameSupport.Services
 
         public UserSettingsService()
         {
-            var string_baseDirPath = AppContext.BaseDirectory;
-            _settingsDirectory = Path.Combine(string_baseDirPath, "UserData");
+            _settingsDirectory = Path.Combine(AppContext.BaseDirectory, "UserData");
             _settingsFilePath = Path.Combine(_settingsDirectory, "user-settings.json");
             _jsonOptions = new JsonSerializerOptions
             {

@@ -179,8 +179,7 @@ public abstract partial class GameUserControlViewModelBase : ObservableObject, I
                 int remaining = totalSeconds - i;
                 int minutes = remaining / 60;
                 int seconds = remaining % 60;
-                string timeText = $"{prefix}等待{minutes}分{seconds}秒{suffix}";
-                _logger.LogInformation(timeText);
+                _logger.LogInformation($"{prefix}等待{minutes}分{seconds}秒{suffix}");
                 await Task.Delay(1000, cancellationToken);
             }
 
